@@ -328,14 +328,12 @@ namespace fire_dragon
 
         private void image16_MouseEnter(object sender, MouseEventArgs e)
         {
-            AppTools t = new AppTools();
-            t.PlaySound("sunete/bubbling1.wav");
+            tools.PlaySound("sunete/bubbling1.wav");
         }
 
         private void image13_MouseEnter(object sender, MouseEventArgs e)
         {
-            AppTools t = new AppTools();
-            t.PlaySound("sunete/bird.wav");
+            tools.PlaySound("sunete/bird.wav");
         }
 
         private void image17_MouseDown(object sender, MouseButtonEventArgs e)
@@ -434,14 +432,12 @@ namespace fire_dragon
 
         private void image12_MouseDown(object sender, MouseButtonEventArgs e)
         {
-            AppTools t = new AppTools();
-            t.PlaySound("sunete/bird.wav");
+            tools.PlaySound("sunete/bird.wav");
         }
 
         private void image12_MouseEnter(object sender, MouseEventArgs e)
         {
-            AppTools t = new AppTools();
-            t.PlaySound("sunete/bird.wav");
+            tools.PlaySound("sunete/bird.wav");
         }
 
         private void image13_MouseDown(object sender, MouseButtonEventArgs e)
